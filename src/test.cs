@@ -1,0 +1,142 @@
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.BasicApi.SavedGame;
+using System;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
+
+public class test : MonoBehaviour
+{
+
+    public Text t;
+    private bool isSaving;
+
+    // Use this for initialization
+    void Start()
+    {
+        if (Social.localUser.authenticated)
+        {
+
+            string s = Social.localUser.userName;
+            string c = Social.localUser.id;
+            t.text = s + "   " + c;
+
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    /// <summary>
+    /// Save format is "highScore|eatCount", e.g. "1500|42"; LoadSaveString expects exactly these
+    /// two fields in this order.
+    /// </summary>
+    private string GetSaveString()
+    {
+        string saveString = string.Empty;
+
+        saveString += PlayerPrefs.GetInt("ca_highScore", 0).ToString();
+        saveString += "|";
+        saveString += PlayerPrefs.GetInt("ca_eatc", 0).ToString();
+
+        return saveString;
+    }
+
+    private void LoadSaveString(string save)
+    {
+        string[] data = save.Split('|');
+        // Local values are overwritten only when both cloud values are positive, so an empty or
+        // zeroed cloud save leaves local progress intact.
+        if (int.Parse(data[0]) > 0 && int.Parse(data[1]) > 0)
+        {
+            PlayerPrefs.SetInt("ca_highScore", int.Parse(data[0]));
+            PlayerPrefs.SetInt("ca_eatc", int.Parse(data[1]));
+        }
+        // int.Parse throws when the data holds fewer than two fields or a non-number.
+        t.text = int.Parse(data[0]) + "..." + int.Parse(data[1]);
+    }
+
+    public void StoreY()
+    {
+
+        LeaderboardSiginMenu.instance.OpenSave(true);
+    }
+
+    public void LoadY()
+    {
+        LeaderboardSiginMenu.instance.OpenSave(false);
+    }
+
+    public void OpenSave(bool saving)
+    {
+        Debug.Log("OpenSave");
+        // Without an authenticated user the call does nothing and no callback follows.
+        if (Social.localUser.authenticated)
+        {
+            // The flag is read later by SavedGameOpen to decide between writing and reading the
+            // same slot.
+            isSaving = saving;
+            ((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution("RunningMioValuew",
+                DataSource.ReadCacheOrNetwork,
+                SavedGame.ConflictResolutionStrategy.UseLongestPlaytime, SavedGameOpen);
+
+        }
+    }
+
+    private void SavedGameOpen(SavedGameRequestStatus status, ISavedGameMetadata meta)
+    {
+        Debug.Log("SavedGameOpen");
+        // On any non-success status the request ends silently, with no save or load.
+        if (status == SavedGameRequestStatus.Success)
+        {
+            if (isSaving)
+            {
+                // ASCII is enough since the save string holds only digits and the separator;
+                // reading uses the same encoding.
+                byte[] data = Encoding.ASCII.GetBytes(GetSaveString());
+
+                //Updatr the metadata and commit to the sve
+
+                SavedGameMetadataUpdate update;
+                var updatedMetadataBuilder = new SavedGameMetadataUpdate.Builder();
+                update = updatedMetadataBuilder.WithUpdatedDescription("Saved at: " +
+                    DateTime.Now.ToString()).Build();
+
+                ((PlayGamesPlatform)Social.Active).SavedGame.CommitUpdate(meta, update, data, SaveUpdate);
+            }
+            else
+            {
+                ((PlayGamesPlatform)Social.Active).SavedGame.ReadBinaryData(meta, SaveRead);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Data reaches PlayerPrefs only when the read succeeded.
+    /// </summary>
+    private void SaveRead(SavedGameRequestStatus status, byte[] data)
+    {
+        if (status == SavedGameRequestStatus.Success)
+        {
+            string s = Encoding.ASCII.GetString(data);
+            LoadSaveString(s);
+        }
+    }
+    private void SaveUpdate(SavedGameRequestStatus status, ISavedGameMetadata meta)
+    {
+        Debug.Log(status);
+    }
+
+
+
+    public void ReturnM()
+    {
+        SceneManager.LoadScene("menu");
+    }
+}
