@@ -85,6 +85,7 @@ public class LeaderboardSiginMenu : MonoBehaviour {
     {
         Social.localUser.Authenticate((bool success) =>
         {
+            OnConnectionResponse(success);
         });
     }
 

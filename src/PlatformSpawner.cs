@@ -145,9 +145,9 @@ public class PlatformSpawner : MonoBehaviour
         lastPos = pos;
         Instantiate(platform, pos, Quaternion.identity);
 
-        // The upper bound is exclusive, giving only 0 to 3: 1 or 2 places a candy, 3 a log, and 0
-        // leaves the platform bare.
-        int candymode = Random.Range(0, 4);
+        // The upper bound is exclusive, giving 0 to 9: 1, 2 or 6 places a candy, 3, 4 or 7 a log,
+        // 5 a big candy, 9 a love candy, and 0 or 8 leaves the platform bare.
+        int candymode = Random.Range(0, 10);
 
         if ((candymode >= 1 && candymode < 3) || (candymode >= 6 && candymode < 7))
         {

@@ -64,6 +64,7 @@ public class ScoreManager : MonoBehaviour
     public void storeScore()
     {
         Debug.Log("Total Eat: " + eat);
+        PlayerPrefs.SetInt("ca_eatc", PlayerPrefs.GetInt("ca_eatc", 0) + eat);
 
         PlayerPrefs.SetInt("ca_score", score);
 

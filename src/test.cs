@@ -84,7 +84,7 @@ public class test : MonoBehaviour
             isSaving = saving;
             ((PlayGamesPlatform)Social.Active).SavedGame.OpenWithAutomaticConflictResolution("RunningMioValuew",
                 DataSource.ReadCacheOrNetwork,
-                SavedGame.ConflictResolutionStrategy.UseLongestPlaytime, SavedGameOpen);
+                ConflictResolutionStrategy.UseLongestPlaytime, SavedGameOpen);
 
         }
     }
