@@ -23,7 +23,7 @@ public class LeaderboardSiginMenu : MonoBehaviour {
         }
 
         // This runs from Awake, before Start activates the Play Games platform and before the
-        // delayed sign-in.
+        // delayed sign-in, so OnConnectionResponse checks again once signed in.
         CheckAchievements();
     }
 
@@ -78,6 +78,7 @@ public class LeaderboardSiginMenu : MonoBehaviour {
     {
         if (authenticated == true)
         {
+            CheckAchievements();
             OpenSave(false);
         }
     }

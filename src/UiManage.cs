@@ -218,22 +218,27 @@ public class UiManage : MonoBehaviour {
             //call setAcion
             intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
+            AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+
             //set extra stream
-            AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-            // The intent references the screenshot by a file URI built from the path above.
-            AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + screenShotPath);//for getting image
+            // The private screenshot is handed on as a content URI from the app's FileProvider, with
+            // read access granted to the chosen app; Android refuses a file URI in an intent.
+            AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", screenShotPath);
+            AndroidJavaClass fileProviderClass = new AndroidJavaClass("androidx.core.content.FileProvider");
+            AndroidJavaObject uriObject = fileProviderClass.CallStatic<AndroidJavaObject>("getUriForFile", currentActivity, Application.identifier + ".fileprovider", fileObject);//for getting image
 
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
+            intentObject.Call<AndroidJavaObject>("addFlags", intentClass.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
             intentObject.Call<AndroidJavaObject>("setType", "image/png");
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), shareSubject);
 
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), shareMessage);
 
-            AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
-
             AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share Candy Eater 3D");
 
+            // The chooser takes focus from the app, so the wait below lasts until the app has it back.
+            isFocus = false;
             currentActivity.Call("startActivity", chooser);
 
         }

@@ -53,12 +53,15 @@ public class test : MonoBehaviour
         string[] data = save.Split('|');
         // Local values are overwritten only when both cloud values are positive, so an empty or
         // zeroed cloud save leaves local progress intact.
+        if (data.Length < 2 || !int.TryParse(data[0], out _) || !int.TryParse(data[1], out _))
+        {
+            return;
+        }
         if (int.Parse(data[0]) > 0 && int.Parse(data[1]) > 0)
         {
             PlayerPrefs.SetInt("ca_highScore", int.Parse(data[0]));
             PlayerPrefs.SetInt("ca_eatc", int.Parse(data[1]));
         }
-        // int.Parse throws when the data holds fewer than two fields or a non-number.
         t.text = int.Parse(data[0]) + "..." + int.Parse(data[1]);
     }
 

@@ -67,7 +67,8 @@ public class MenuTests : Session
         string intent = Assert.Single(Regex.Matches(printed, "Intent started: ((.|\n)*)")).Groups[1].Value;
         Assert.Contains("setAction(android.content.Intent.ACTION_SEND)", intent);
         Assert.Contains("setType(image/png)", intent);
-        Assert.Contains("EXTRA_STREAM, android.net.Uri.parse(file://" + path + ")", intent);
+        Assert.Contains("EXTRA_STREAM, androidx.core.content.FileProvider.getUriForFile(com.unity3d.player.UnityPlayer.currentActivity, "
+            + Application.identifier + ".fileprovider, java.io.File(" + path + "))) .addFlags(1)", intent);
         Assert.Contains("EXTRA_SUBJECT, " + Play("UiManage.shareSubject").Trim(), intent);
         Assert.Contains("EXTRA_TEXT, " + Play("UiManage.shareMessage").Trim(), intent);
     }
@@ -126,7 +127,7 @@ public class MenuTests : Session
     public void UnlockShareNamesTheRevealedCharacter()
     {
         string printed = Play("PlayerPrefs.SetInt indexPlayerulo 3", "load 8", "Unlocking.FBShareButton", "wait 1");
-        Assert.Matches("Intent started: .*EXTRA_SUBJECT, [^,]*Rizio Unlocked!", printed);
+        Assert.Matches("Intent started: .*EXTRA_STREAM, androidx.core.content.FileProvider.getUriForFile.* .addFlags.1.*EXTRA_SUBJECT, [^,]*Rizio Unlocked!", printed);
     }
 
     static string Wait(float seconds) => "wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture);

@@ -1,6 +1,6 @@
 // Stand-in for Unity's bridge to the Android device's Java classes: each Java object records the
-// calls made on it (builder calls answer the object itself), and an activity's startActivity prints
-// the intent it was given.
+// calls made on it (builder calls answer the object itself), a static string field answers its name,
+// an int field the device's value, and an activity's startActivity prints the intent it was given.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +35,10 @@ namespace UnityEngine
     public class AndroidJavaClass : AndroidJavaObject
     {
         readonly string className;
+        static readonly Dictionary<string, int> ints = new Dictionary<string, int>
+        {
+            ["android.content.Intent.FLAG_GRANT_READ_URI_PERMISSION"] = 1,
+        };
 
         public AndroidJavaClass(string className) : base(className)
         {
@@ -42,7 +46,8 @@ namespace UnityEngine
         }
 
         public T GetStatic<T>(string fieldName) =>
-            (T)(typeof(T) == typeof(string) ? className + "." + fieldName : (object)new AndroidJavaObject(className + "." + fieldName));
+            (T)(typeof(T) == typeof(string) ? className + "." + fieldName
+                : typeof(T) == typeof(int) ? ints[className + "." + fieldName] : (object)new AndroidJavaObject(className + "." + fieldName));
 
         public T CallStatic<T>(string methodName, params object[] args) => (T)(object)new AndroidJavaObject(className + "." + methodName, args);
     }

@@ -114,6 +114,8 @@ namespace UnityEngine
 
         public static string persistentDataPath => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "player-data")).FullName;
         public static bool isEditor => false;
+        /// <summary>The package name that the build's player settings give the app.</summary>
+        public static string identifier => "me.norvonia.candyeater3d";
 
         public static void OpenURL(string url) => Console.WriteLine("URL opened: " + url);
 
