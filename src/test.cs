@@ -53,16 +53,17 @@ public class test : MonoBehaviour
         string[] data = save.Split('|');
         // Local values are overwritten only when both cloud values are positive, so an empty or
         // zeroed cloud save leaves local progress intact.
-        if (data.Length < 2 || !int.TryParse(data[0], out _) || !int.TryParse(data[1], out _))
+        int highScore, eatCount;
+        if (data.Length < 2 || !int.TryParse(data[0], out highScore) || !int.TryParse(data[1], out eatCount))
         {
             return;
         }
-        if (int.Parse(data[0]) > 0 && int.Parse(data[1]) > 0)
+        if (highScore > 0 && eatCount > 0)
         {
-            PlayerPrefs.SetInt("ca_highScore", int.Parse(data[0]));
-            PlayerPrefs.SetInt("ca_eatc", int.Parse(data[1]));
+            PlayerPrefs.SetInt("ca_highScore", highScore);
+            PlayerPrefs.SetInt("ca_eatc", eatCount);
         }
-        t.text = int.Parse(data[0]) + "..." + int.Parse(data[1]);
+        t.text = highScore + "..." + eatCount;
     }
 
     public void StoreY()
