@@ -38,13 +38,13 @@ public class Unlocking : MonoBehaviour {
         }
         totalCandies = PlayerPrefs.GetInt("ca_candies", 0);
 
-        Invoke("FirstMethod", 1f);
-        Invoke("SeondMethod", 4f);		
-        Invoke("FourtMethod", 8f);
-        Invoke("ThirdMethod", 11f);
-        Invoke("FifthMethod", 12f);
+        Invoke("ShowFirst", 1f);
+        Invoke("ShowSecond", 4f);		
+        Invoke("ShowThird", 8f);
+        Invoke("RevealModel", 11f);
+        Invoke("ShowFourth", 12f);
     }
-    void FirstMethod()
+    void ShowFirst()
     {
         if (PlayerPrefs.GetInt("sound_on", 1) == 1)
         {
@@ -53,11 +53,11 @@ public class Unlocking : MonoBehaviour {
 
             First.SetActive(true);
     }
-    void SeondMethod()
+    void ShowSecond()
     {
         Second.SetActive(true);
     }
-    void ThirdMethod()
+    void RevealModel()
     {
         if (PlayerPrefs.GetInt("sound_on", 1) == 1)
         {
@@ -69,11 +69,11 @@ public class Unlocking : MonoBehaviour {
         }
         models[selectionIndex].SetActive(true);
     }
-    void FourtMethod()
+    void ShowThird()
     {
         Third.SetActive(true);
     }
-    void FifthMethod()
+    void ShowFourth()
     {
         Fourth.SetActive(true);
     }
