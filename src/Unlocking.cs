@@ -193,25 +193,25 @@ public class Unlocking : MonoBehaviour {
         if (!Application.isEditor)
         {
             AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");//Intent for sharing
-            AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent", new object[0]);
-            intentObject.Call<AndroidJavaObject>("setAction", new object[1] { intentClass.GetStatic<string>("ACTION_SEND") });
+            AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
+            intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             //The private screenshot goes as a content URI from the app's FileProvider, readable by the chosen app
-            AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", new object[1] { screenShotPath });
+            AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", screenShotPath);
             AndroidJavaClass fileProviderClass = new AndroidJavaClass("androidx.core.content.FileProvider");
-            AndroidJavaObject uriObject = fileProviderClass.CallStatic<AndroidJavaObject>("getUriForFile", new object[3] { currentActivity, Application.identifier + ".fileprovider", fileObject });
-            intentObject.Call<AndroidJavaObject>("putExtra", new object[2] { intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject });
-            intentObject.Call<AndroidJavaObject>("addFlags", new object[1] { intentClass.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION") });
-            intentObject.Call<AndroidJavaObject>("setType", new object[1] { "image/png" });//Set type of file to be shared
-            intentObject.Call<AndroidJavaObject>("putExtra", new object[2] { intentClass.GetStatic<string>("EXTRA_SUBJECT"), shareSubject });
-            intentObject.Call<AndroidJavaObject>("putExtra", new object[2] { intentClass.GetStatic<string>("EXTRA_TEXT"), shareMessage });
+            AndroidJavaObject uriObject = fileProviderClass.CallStatic<AndroidJavaObject>("getUriForFile", currentActivity, Application.identifier + ".fileprovider", fileObject);
+            intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
+            intentObject.Call<AndroidJavaObject>("addFlags", intentClass.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");//Set type of file to be shared
+            intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), shareSubject);
+            intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), shareMessage);
 
-            AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", new object[2] { intentObject, "Share Candy Eater 3D" });
+            AndroidJavaObject chooser = intentClass.CallStatic<AndroidJavaObject>("createChooser", intentObject, "Share Candy Eater 3D");
 
             isFocus = false;//The chooser takes focus from the app until the posting is over
-            currentActivity.Call("startActivity", new object[1] { chooser });
+            currentActivity.Call("startActivity", chooser);
         }
         yield return new WaitUntil(() => isFocus);
         isProcessing = false;//So that new share posting activity can be started
