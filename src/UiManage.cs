@@ -58,56 +58,46 @@ public class UiManage : MonoBehaviour {
         {
             // LoadScene takes effect after this frame, so the PlayerPrefs writes below still run
             // before the scene changes.
-            UnityEngine.SceneManagement.SceneManager.LoadScene(8);
+            SceneManager.LoadScene(8);
             PlayerPrefs.SetInt("ul1", 1);
             PlayerPrefs.SetInt("indexPlayerulo", 1);
-            int cs = PlayerPrefs.GetInt("ca_candies", 0);
             // Each unlock adds 1000 candies, e.g. 250 becomes 1250.
-            int fincs = cs + 1000;
-            PlayerPrefs.SetInt("ca_candies", fincs);
+            PlayerPrefs.SetInt("ca_candies", PlayerPrefs.GetInt("ca_candies", 0) + 1000);
         }
         
         else if (score>= 1000 && ulo2==0)
         
             {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(8);
+            SceneManager.LoadScene(8);
             PlayerPrefs.SetInt("ul2", 1);
 
             PlayerPrefs.SetInt("indexPlayerulo", 2);
-            int cs = PlayerPrefs.GetInt("ca_candies", 0);
-            int fincs = cs + 1000;
-            PlayerPrefs.SetInt("ca_candies", fincs);
+            PlayerPrefs.SetInt("ca_candies", PlayerPrefs.GetInt("ca_candies", 0) + 1000);
             }
         
         else if (score >=1500 && ulo3 == 0)
             
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(8);
+            SceneManager.LoadScene(8);
             PlayerPrefs.SetInt("ul3", 1);
             PlayerPrefs.SetInt("indexPlayerulo", 3);
-            int cs = PlayerPrefs.GetInt("ca_candies", 0);
-            int fincs = cs + 1000;
-            PlayerPrefs.SetInt("ca_candies", fincs);
+            PlayerPrefs.SetInt("ca_candies", PlayerPrefs.GetInt("ca_candies", 0) + 1000);
             }
 
         else if (score >=2000 && ulo4 == 0)
             {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(8);
+            SceneManager.LoadScene(8);
             PlayerPrefs.SetInt("ul4", 1);
             PlayerPrefs.SetInt("indexPlayerulo", 4);
-            int cs = PlayerPrefs.GetInt("ca_candies", 0);
-            int fincs = cs + 1000;
-            PlayerPrefs.SetInt("ca_candies", fincs);
+            PlayerPrefs.SetInt("ca_candies", PlayerPrefs.GetInt("ca_candies", 0) + 1000);
             }
         
         else if (score >= 2500 && ulo5 == 0)
             {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(8);
+            SceneManager.LoadScene(8);
             PlayerPrefs.SetInt("ul5", 1);
             PlayerPrefs.SetInt("indexPlayerulo", 5);
-            int cs = PlayerPrefs.GetInt("ca_candies", 0);
-            int fincs = cs + 1000;
-            PlayerPrefs.SetInt("ca_candies", fincs);
+            PlayerPrefs.SetInt("ca_candies", PlayerPrefs.GetInt("ca_candies", 0) + 1000);
             }
         
         else
@@ -215,7 +205,7 @@ public class UiManage : MonoBehaviour {
             AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
             AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
 
-            //call setAcion
+            //call setAction
             intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
