@@ -20,9 +20,7 @@ public class test : MonoBehaviour
         if (Social.localUser.authenticated)
         {
 
-            string s = Social.localUser.userName;
-            string c = Social.localUser.id;
-            t.text = s + "   " + c;
+            t.text = Social.localUser.userName + "   " + Social.localUser.id;
 
         }
     }
@@ -105,11 +103,9 @@ public class test : MonoBehaviour
                 // reading uses the same encoding.
                 byte[] data = Encoding.ASCII.GetBytes(GetSaveString());
 
-                //Updatr the metadata and commit to the sve
+                //Update the metadata and commit to the save
 
-                SavedGameMetadataUpdate update;
-                var updatedMetadataBuilder = new SavedGameMetadataUpdate.Builder();
-                update = updatedMetadataBuilder.WithUpdatedDescription("Saved at: " +
+                SavedGameMetadataUpdate update = new SavedGameMetadataUpdate.Builder().WithUpdatedDescription("Saved at: " +
                     DateTime.Now.ToString()).Build();
 
                 ((PlayGamesPlatform)Social.Active).SavedGame.CommitUpdate(meta, update, data, SaveUpdate);
@@ -128,8 +124,7 @@ public class test : MonoBehaviour
     {
         if (status == SavedGameRequestStatus.Success)
         {
-            string s = Encoding.ASCII.GetString(data);
-            LoadSaveString(s);
+            LoadSaveString(Encoding.ASCII.GetString(data));
         }
     }
     private void SaveUpdate(SavedGameRequestStatus status, ISavedGameMetadata meta)
