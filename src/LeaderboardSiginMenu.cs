@@ -62,7 +62,7 @@ public class LeaderboardSiginMenu : MonoBehaviour {
     }
     void Start()
     {
-        GooglePlayGames.BasicApi.PlayGamesClientConfiguration config = new
+        PlayGamesClientConfiguration config = new
            PlayGamesClientConfiguration.Builder()
            .EnableSavedGames()
            .Build();
