@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class FollowMio : MonoBehaviour
 {
-    private int actvate;
+    private int playerNo;
     public GameObject mio;
     public GameObject mio2;
     public GameObject mio3;
@@ -22,8 +22,8 @@ public class FollowMio : MonoBehaviour
     {
         // Returns 0 when the key is missing, so the first character is the default; values outside
         // 0 to 5 activate nothing and leave the offset at zero.
-        actvate = PlayerPrefs.GetInt("playerno");
-        if (actvate == 0)
+        playerNo = PlayerPrefs.GetInt("playerno");
+        if (playerNo == 0)
         {
             mio.SetActive(true);
             // The offset is taken once here, so the camera keeps this same relative position for
@@ -31,31 +31,31 @@ public class FollowMio : MonoBehaviour
             offset = mio.transform.position - transform.position;
         }
 
-        else if (actvate == 1)
+        else if (playerNo == 1)
         {
             mio2.SetActive(true);
             offset = mio2.transform.position - transform.position;
         }
 
-        else if (actvate == 2)
+        else if (playerNo == 2)
         {
             mio3.SetActive(true);
             offset = mio3.transform.position - transform.position;
         }
 
-        else if (actvate == 3)
+        else if (playerNo == 3)
         {
             mio4.SetActive(true);
             offset = mio4.transform.position - transform.position;
         }
 
-        else if (actvate == 4)
+        else if (playerNo == 4)
         {
             mio5.SetActive(true);
             offset = mio5.transform.position - transform.position;
         }
 
-        else if (actvate == 5)
+        else if (playerNo == 5)
         {
             mio6.SetActive(true);
             offset = mio6.transform.position - transform.position;
@@ -84,32 +84,32 @@ public class FollowMio : MonoBehaviour
         // If the index matched no character, this stays at the origin and the camera drifts there.
         Vector3 endPos = new Vector3();
 
-        if (actvate == 0)
+        if (playerNo == 0)
         {
             endPos = mio.transform.position - offset;
         }
 
-        else if (actvate == 1)
+        else if (playerNo == 1)
         {
             endPos = mio2.transform.position - offset;
         }
 
-        else if (actvate == 2)
+        else if (playerNo == 2)
         {
             endPos = mio3.transform.position - offset;
         }
 
-        else if (actvate == 3)
+        else if (playerNo == 3)
         {
             endPos = mio4.transform.position - offset;
         }
 
-        else if (actvate == 4)
+        else if (playerNo == 4)
         {
             endPos = mio5.transform.position - offset;
         }
 
-        else if (actvate == 5)
+        else if (playerNo == 5)
         {
             endPos = mio6.transform.position - offset;
         }
