@@ -175,14 +175,14 @@ public class UiManage : MonoBehaviour {
     {
         if (!isProcessing)
         {
-            StartCoroutine(ShareScreenshotInAnroid());
+            StartCoroutine(ShareScreenshotInAndroid());
         }
     }
     /// <summary>
     /// Marks a share as running so repeated button presses start no second coroutine; the flag is
     /// cleared only after the app regains focus.
     /// </summary>
-    public IEnumerator ShareScreenshotInAnroid()
+    public IEnumerator ShareScreenshotInAndroid()
     {
         isProcessing = true;
         // Waits for the end of the frame so the capture includes the fully rendered UI.

@@ -175,10 +175,10 @@ public class Unlocking : MonoBehaviour {
     {
         if (!isProcessing)
         {
-            StartCoroutine(ShareScreenshotInAnroid());
+            StartCoroutine(ShareScreenshotInAndroid());
         }
     }
-    public IEnumerator ShareScreenshotInAnroid()
+    public IEnumerator ShareScreenshotInAndroid()
     {
         isProcessing = true;
         //Wait for end of frame to take a screenshot
